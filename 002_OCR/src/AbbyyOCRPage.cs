@@ -1,0 +1,57 @@
+using FREngine;
+using System;
+using System.Collections.Generic;
+
+namespace OCR
+{
+    public class AbbyyOCRPage : OCRPage, IDisposable
+    {
+        private FRPage _page;
+        private IEngine _engine;
+
+        /// <summary>
+        /// Blocks are wrapped eagerly, so every block is converted while the page is built.
+        /// </summary>
+        public AbbyyOCRPage(IEngine IEngine, FRPage page)
+        {
+            _blocks = new List<OCRBlock>();
+            _engine = IEngine;
+            var blocks = page.Layout.Blocks;
+            for (int i = 0; i < blocks.Count; i++)
+            {
+                _blocks.Add(new AbbyyOCRBlock(_engine, blocks[i]));
+            }
+        }
+
+        private List<OCRBlock> _blocks;
+
+        public List<OCRBlock> Blocks
+        {
+            get
+            {
+                return _blocks;
+            }
+
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        private void Dispose(bool disposing)
+        {
+            // The explicit cast requires Blocks to hold only AbbyyOCRBlock items. Any other
+            // OCRBlock added to the list makes Dispose throw InvalidCastException.
+            foreach (AbbyyOCRBlock block in _blocks)
+            {
+                block.Dispose();
+            }
+            if (_page != null)
+            {
+                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(_page);
+                _page = null;
+            }
+        }
+    }
+}

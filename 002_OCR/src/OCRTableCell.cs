@@ -1,0 +1,10 @@
+using System.Drawing;
+
+namespace OCR
+{
+    public interface OCRTableCell
+    {
+        string Text {get;}
+        Rectangle Rectangle { get; }
+    }
+}
