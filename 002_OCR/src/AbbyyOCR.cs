@@ -1,6 +1,9 @@
 using System;
 using FREngine;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Threading;
 
 namespace OCR
@@ -226,8 +229,8 @@ namespace OCR
         }
 
         /// <summary>
-        /// _abort is only ever set to true, so after Abort every later progress callback tells the
-        /// engine to cancel.
+        /// After Abort every later progress callback of the running job tells the engine to cancel.
+        /// Process clears _abort when a run starts, so the next run is not cancelled.
         /// </summary>
         public void Abort()
         {
@@ -247,6 +250,67 @@ namespace OCR
                     var e = new ProgressEventArgs(Percentage, cancel);
                     OnProgress(this, e);
                 }
+        }
+
+        /// <summary>
+        /// Recognizes the files as one document, one run at a time. On failure the engine is reset
+        /// for the next run and Error is returned.
+        /// </summary>
+        public OcrReturn Process(String[] files)
+        {
+            _mutex.WaitOne();
+            try
+            {
+                _abort = false;
+                PageProcessingParams para = ResetFREngine(MultiProcessingModeEnum.MPM_Auto);
+                InitDictionary(para.RecognizerParams);
+                FRDocument document = _engine.CreateFRDocumentFromImage(files[0]);
+                for (int i = 1; i < files.Length; i++)
+                {
+                    document.AddImageFile(files[i]);
+                }
+                document.OnProgress += document_RecognitionOnProgress;
+                document.Process(para);
+                document.OnProgress -= document_RecognitionOnProgress;
+                // An earlier run's document is not disposed here, because its caller may still hold it.
+                var ocrDocument = new AbbyyOCRDocument(Settings, _engine, document);
+                FRPages pages = document.Pages;
+                for (int i = 0; i < pages.Count; i++)
+                {
+                    ocrDocument.Pages.Add(new AbbyyOCRPage(_engine, pages[i]));
+                }
+                _document = ocrDocument;
+                if (OnFinished != null)
+                    OnFinished(this, EventArgs.Empty);
+                return OcrReturn.Ok;
+            }
+            catch (Exception e)
+            {
+                Util.Log.WriteLine(e.ToString());
+                Reset();
+                return OcrReturn.Error;
+            }
+            finally
+            {
+                _mutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// Saves the bitmap with its resolution to a temporary image file and recognizes that.
+        /// </summary>
+        public OcrReturn Process(Bitmap bitmap)
+        {
+            var filename = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            try
+            {
+                bitmap.Save(filename, ImageFormat.Png);
+                return Process(new[] { filename });
+            }
+            finally
+            {
+                File.Delete(filename);
+            }
         }
 
         public void Dispose()

@@ -71,10 +71,10 @@ namespace OCR
                     pdf.Keywords = _settings.Keywords;
                     pdf.Quality = _settings.ImageQuality;
                     // Any export mode other than the three named ones falls back to image only.
-                    pdf.ExportMode = _settings.PDFExportMode == PDFExportMode.TextAndImage ? PDFExportModeEnum.EM_TextAndImage :
-                                     _settings.PDFExportMode == PDFExportMode.ImageOnText ? PDFExportModeEnum.EM_ImageOnText :
-                                     _settings.PDFExportMode == PDFExportMode.TextOnImage ? PDFExportModeEnum.EM_TextOnImage :
-                                                                                            PDFExportModeEnum.EM_ImageOnly;
+                    pdf.ExportMode = _settings.PDFExportMode == PDFExportMode.TextOnly ? PDFExportModeEnum.PEM_TextOnly :
+                                     _settings.PDFExportMode == PDFExportMode.ImageOnText ? PDFExportModeEnum.PEM_ImageOnText :
+                                     _settings.PDFExportMode == PDFExportMode.TextOnImage ? PDFExportModeEnum.PEM_TextOnImage :
+                                                                                            PDFExportModeEnum.PEM_ImageOnly;
                     param = pdf;
                     break;
                 case TextFormat.RTF:

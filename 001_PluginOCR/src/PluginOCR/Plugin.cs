@@ -8,7 +8,6 @@ using System.Drawing;
 using OCR;
 using Util;
 using System.Drawing.Imaging;
-using VerticalImageStrip2;
 using ZendeRen;
 using System.IO;
 using ICScanner;
@@ -107,6 +106,7 @@ namespace PluginOCR
         public override void OnLoad(PlugInAPIContext context)
         {
             LicenseExpired = LocalizationManager.GetString("PluginOCR_LicenseExpired");
+            NoLicense = LocalizationManager.GetString("PluginOCR_NoLicense");
             performWaring = LocalizationManager.GetString("PluginOCR_performWaring");
             performMenu = LocalizationManager.GetString("PluginOCR_performMenu");
             InitOCR();
@@ -254,6 +254,7 @@ namespace PluginOCR
             outputFormatToolStripMenuItem.Text = LocalizationManager.GetString("PluginOCR_outputFormatToolStripMenuItem");
             performOCRItem.Text = LocalizationManager.GetString("PluginOCR_performMenu");
             LicenseExpired = LocalizationManager.GetString("PluginOCR_LicenseExpired");
+            NoLicense = LocalizationManager.GetString("PluginOCR_NoLicense");
             performWaring = LocalizationManager.GetString("PluginOCR_performWaring");
 
             settingsMenuItem.Text = LocalizationManager.GetString("PluginOCR_menuItem_settings");
@@ -422,7 +423,7 @@ namespace PluginOCR
 
         private void _ocr_Finished(object sender, OCR.FinishedEventArgs e)
         {
-            if (e.Status == OCRStatus.Finished)
+            if (e.Status == OCRStatus.Success)
             {
                 foreach (var doc in e.Documents)
                 {
