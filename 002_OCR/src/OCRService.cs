@@ -18,6 +18,10 @@ namespace OCR
         private object _owner;
         private volatile bool _aborted;
 
+        private OCRService()
+        {
+        }
+
         public static OCRService Instance { get { return _instance; } }
 
         public event EventHandler<ProgressEventArgs> Progress;
