@@ -147,12 +147,12 @@ namespace FREngineStandIn
 
     internal static class Rtf
     {
-        public static string Write(IEnumerable<Page> pages, bool keepLines, bool keepPages)
+        public static string Write(IList<Page> pages, bool keepLines, bool keepPages)
         {
             var rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 " + RecognizedParagraph.FontName + @";}}").AppendLine();
             foreach (var page in pages)
             {
-                if (keepPages && rtf.Length > 0 && page != pages.First())
+                if (keepPages && page != pages[0])
                     rtf.AppendLine(@"\page");
                 foreach (var paragraph in page.TextBlocks.SelectMany(block => block.Paragraphs.Items.Cast<RecognizedParagraph>()))
                 {
