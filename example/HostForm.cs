@@ -22,6 +22,7 @@ namespace Example
         private readonly string _stripFolder;
         private readonly PluginOcrFactory _factory = new PluginOcrFactory();
         private readonly PlugInAPIContext _context;
+        private readonly Rectangle _viewRect;
         private IPlugin _plugin;
 
         [STAThread]
@@ -52,6 +53,9 @@ namespace Example
                 new MenuItem("Help")
             });
             _context = new PlugInAPIContext(new HostApplication(this), new HostScanner(new FileScanner(scanImage)));
+            // The view shows the whole scan.
+            using (var image = Image.FromFile(scanImage))
+                _viewRect = new Rectangle(Point.Empty, image.Size);
 
             _factory.SelectLanguage(CultureInfo.CurrentUICulture.Name);
             _plugin = _factory.GetInstance();
@@ -80,14 +84,7 @@ namespace Example
                 get { return _form._strip.SelectedItems.Cast<string>().Select(file => new ImageStripItem(file)).ToList(); }
             }
             public override int ViewAngle { get { return 0; } }
-            public override Rectangle ViewRect
-            {
-                get
-                {
-                    using (var image = _form._context.ScannerAPI.Scanner.ScanImage())
-                        return new Rectangle(Point.Empty, image.Size);
-                }
-            }
+            public override Rectangle ViewRect { get { return _form._viewRect; } }
             public override RectangleF RelativeViewRect { get { return new RectangleF(0, 0, 1, 1); } }
             public override string TempPath { get { return Path.GetTempPath(); } }
 
