@@ -97,6 +97,9 @@ namespace Tests
             Assert.Equal(OcrReturn.Ok, _ocr.Process(new[] { _page, _page }));
             var pdf = Path.Combine(_folder, "out.pdf");
             var rtf = Path.Combine(_folder, "out.rtf");
+            _ocr.Settings.Author = "Zoë (Example)";
+            _ocr.Settings.Creator = "Scan desk";
+            _ocr.Settings.Keywords = "invoice meeting";
 
             _ocr.Document.Save(pdf);
             _ocr.Settings.TextFormat = TextFormat.RTF;
@@ -105,6 +108,11 @@ namespace Tests
             var pdfText = Words(Run("pdftotext", pdf + " -"));
             Assert.Equal(2, pdfText.Split(new[] { "Another block of text" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("Hello brave world second line here", pdfText);
+            var pdfInfo = Run("pdfinfo", pdf);
+            Assert.Matches(@"Author:\s+Zoë \(Example\)\n", pdfInfo);
+            Assert.Matches(@"Creator:\s+Scan desk\n", pdfInfo);
+            Assert.Matches(@"Keywords:\s+invoice meeting\n", pdfInfo);
+            Assert.Matches(@"Producer:\s+Tesseract", pdfInfo);
             var rtfText = File.ReadAllText(rtf);
             Assert.StartsWith(@"{\rtf1", rtfText);
             Assert.Contains(@"Hello brave world\line second line here\par", rtfText);

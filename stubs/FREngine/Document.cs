@@ -1,5 +1,5 @@
 // Part of the FineReader Engine stand-in: documents, their recognition by Debian's tesseract-ocr,
-// the recognized layout and the export to PDF (by tesseract) and RTF.
+// the recognized layout and the export to PDF (by tesseract, with the document information added) and RTF.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using FREngine;
 using Region = FREngine.Region;
 
@@ -76,6 +77,8 @@ namespace FREngineStandIn
                     Tesseract.Run(Path.Combine(folder, "pages.txt") + " " + Path.Combine(folder, "document") + " -l " + _language + " --dpi " + pages[0].Dpi + textOnly + " pdf");
                     File.Copy(Path.Combine(folder, "document.pdf"), FileName, true);
                 });
+                if (pdf != null)
+                    PdfInfo.Update(FileName, new[] { "Author", pdf.Author }, new[] { "Creator", pdf.Creator }, new[] { "Keywords", pdf.Keywords });
             }
             else if (ExportFormat == FileExportFormatEnum.FEF_RTF)
             {
@@ -172,6 +175,51 @@ namespace FREngineStandIn
                 }
             }
             return rtf.Append('}').ToString();
+        }
+    }
+
+    /// <summary>
+    /// Adds entries to a PDF's document information dictionary by an incremental update: a new
+    /// version of the object that the trailer's /Info names, its xref section and a new trailer.
+    /// </summary>
+    internal static class PdfInfo
+    {
+        public static void Update(string fileName, params string[][] entries)
+        {
+            // Latin-1 keeps every byte as one character, so offsets in the text are offsets in the file.
+            var latin1 = Encoding.GetEncoding(28591);
+            var pdf = latin1.GetString(File.ReadAllBytes(fileName));
+            var trailer = pdf.Substring(pdf.LastIndexOf("trailer", StringComparison.Ordinal));
+            var size = Regex.Match(trailer, @"/Size\s+(\d+)").Groups[1].Value;
+            var root = Regex.Match(trailer, @"/Root\s+(\d+\s+\d+\s+R)").Groups[1].Value;
+            var info = Regex.Match(trailer, @"/Info\s+(\d+)\s+(\d+)\s+R");
+            var startxref = Regex.Match(trailer, @"startxref\s+(\d+)").Groups[1].Value;
+            var number = info.Groups[1].Value + " " + info.Groups[2].Value;
+
+            var old = Regex.Matches(pdf, @"(?<!\d)" + number + @"\s+obj\s*<<(.*?)>>\s*endobj", RegexOptions.Singleline);
+            var dictionary = new StringBuilder(old[old.Count - 1].Groups[1].Value.TrimEnd()).Append('\n');
+            foreach (var entry in entries)
+            {
+                dictionary.Append("  /").Append(entry[0]).Append(" <FEFF");
+                foreach (var b in Encoding.BigEndianUnicode.GetBytes(entry[1]))
+                    dictionary.Append(b.ToString("X2"));
+                dictionary.Append(">\n");
+            }
+
+            var update = new StringBuilder(pdf.EndsWith("\n") ? "" : "\n");
+            var offset = pdf.Length + update.Length;
+            update.Append(number).Append(" obj\n<<").Append(dictionary).Append(">>\nendobj\n");
+            var xref = pdf.Length + update.Length;
+            update.Append("xref\n").Append(info.Groups[1].Value).Append(" 1\n")
+                .Append(offset.ToString("D10")).Append(' ').Append(int.Parse(info.Groups[2].Value).ToString("D5")).Append(" n \n")
+                .Append("trailer\n<<\n  /Size ").Append(size).Append("\n  /Root ").Append(root)
+                .Append("\n  /Info ").Append(number).Append(" R\n  /Prev ").Append(startxref).Append("\n>>\n")
+                .Append("startxref\n").Append(xref).Append("\n%%EOF\n");
+            using (var file = new FileStream(fileName, FileMode.Append))
+            {
+                var bytes = latin1.GetBytes(update.ToString());
+                file.Write(bytes, 0, bytes.Length);
+            }
         }
     }
 
