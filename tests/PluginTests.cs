@@ -9,6 +9,7 @@ using PluginInterface;
 using PluginOCR;
 using PropertyGridUtil;
 using Xunit;
+using ZendeRen;
 
 namespace Tests
 {
@@ -106,6 +107,17 @@ namespace Tests
 
             Assert.Equal("OCR", OcrMenu.Text);
             Assert.Equal("Perform OCR", PerformOcr.Text);
+
+            // An unknown culture falls back to en-US after a message box, which the timer closes.
+            OcrMenu.Text = "x";
+            using (var close = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                close.Start();
+                _factory.SelectLanguage("not a culture");
+            }
+            Assert.Equal("en-US", LocalizationManager.SelectedLanguage);
+            Assert.Equal("OCR", OcrMenu.Text);
         }
 
         [Fact]

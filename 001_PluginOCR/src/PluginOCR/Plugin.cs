@@ -207,6 +207,8 @@ namespace PluginOCR
                 // Only formats the service reports as supported are offered. The popup handler
                 // checks the current value each time the menu opens.
                 FillMenuFromEnum<TextFormat>(outputFormatToolStripMenuItem, OCR.SupportedtextFormats.Contains, () => OCR.Settings.TextFormat, fmt => OCR.Settings.TextFormat = fmt);
+                // SelectLanguage may have filled the language items already.
+                languageToolStripMenuItem.MenuItems.Clear();
                 FillMenuFromEnum<TextLanguage>(languageToolStripMenuItem, () => OCR.Settings.TextLanguage, lang => OCR.Settings.TextLanguage = lang, lang => LocalizationManager.GetString("PluginOCR_menuItem_" + lang.ToString()));
                 settingsMenuItem.Text = "Settings";
                 ocrToolStripMenuItem.MenuItems.AddRange(new[] { startToolStripMenuItem, languageToolStripMenuItem, outputFormatToolStripMenuItem, settingsMenuItem });
@@ -304,7 +306,7 @@ namespace PluginOCR
             performOCRItem.Text = performMenu;
             performOCRItem.Click += (s, e) =>
             {
-                if (_context.ApplicationAPI.SelectedItems.Any(i => i.Extension == ".rtf"))
+                if (_context.ApplicationAPI.SelectedItems.Any(i => i.Extension.ToLower() == ".rtf"))
                 {
                     var r = MessageBox.Show(performWaring, "", MessageBoxButtons.OKCancel);
                     if (r != System.Windows.Forms.DialogResult.OK)
@@ -371,7 +373,7 @@ namespace PluginOCR
             _performOCR = true;
             StartOCR();
             _doOcr = false;
-            var files = _context.ApplicationAPI.SelectedItems.Where((i) => i.Extension != ".rtf").Select(i => i.Filename).ToArray();
+            var files = _context.ApplicationAPI.SelectedItems.Where((i) => i.Extension.ToLower() != ".rtf").Select(i => i.Filename).ToArray();
             OCR.Process(files, this);
         }
 

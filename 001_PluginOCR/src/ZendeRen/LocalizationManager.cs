@@ -62,9 +62,15 @@ namespace ZendeRen
 
 		public static bool SelectLanguage(string languageString)
 		{
-			// The constructor throws on an unknown name, so the "en-US" fallback below is never
-			// reached by a bad name.
-			CultureInfo ct = new CultureInfo(languageString);
+			// An unknown or malformed name leaves ct null, so the "en-US" fallback below is taken.
+			CultureInfo ct = null;
+			try
+			{
+				ct = new CultureInfo(languageString);
+			}
+			catch (ArgumentException)
+			{
+			}
 			if (ct != null)
 				Thread.CurrentThread.CurrentUICulture = ct;
 			else
