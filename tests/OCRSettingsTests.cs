@@ -74,7 +74,7 @@ namespace Tests
         {
             WriteConfig("<imagequality>100</imagequality>");
             var settings = new OCRSettings();
-            Assert.Equal(50, settings.ImageQuality);
+            Assert.Equal(100, settings.ImageQuality);
 
             settings.ImageQuality = 0;
             Assert.Equal(1, settings.ImageQuality);

@@ -5,6 +5,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using OCR;
 using Xunit;
 
@@ -165,6 +169,63 @@ namespace Tests
             {
                 Assert.Equal(OcrReturn.Ok, next.Process(new[] { _page }));
             }
+        }
+
+        [Fact]
+        public void RecognizesInEnglishWhenTheLanguageIsNotMapped()
+        {
+            // As a settings file with a language appended to the enum after this one loads it.
+            _ocr.Settings.TextLanguage = (TextLanguage)5;
+            Assert.Equal(OcrReturn.Ok, _ocr.Process(new[] { _page }));
+            Assert.Equal("Another block of text", Words(_ocr.Document.Pages.Single().Blocks[1].Text.Paragraphs.Single().Text));
+        }
+
+        [Fact]
+        public void DisposingTwiceKeepsTheEngineOfTheOtherInstance()
+        {
+            var factory = new AbbyyFactory();
+            var first = factory.CreateInstance();
+            using (var second = (AbbyyOCR)factory.CreateInstance())
+            {
+                first.Dispose();
+                first.Dispose();
+                Assert.Equal(OcrReturn.Ok, second.Process(new[] { _page }));
+            }
+        }
+
+        /// <summary>
+        /// A barcode block with no rectangles, as the engine's layout may hold one. Its type is the
+        /// OCR library's own embedded copy of the engine's enum, which the tests cannot name. It is
+        /// its own region.
+        /// </summary>
+        private class BarcodeBlock : RealProxy, IRemotingTypeInfo
+        {
+            public BarcodeBlock() : base(typeof(FREngine.block)) { }
+
+            public string TypeName { get; set; }
+
+            public bool CanCastTo(Type type, object o)
+            {
+                return type == typeof(FREngine.block) || type == typeof(FREngine.Region);
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                var call = (IMethodCallMessage)message;
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                object value = call.MethodName == "get_Type" ? Enum.ToObject(type, 3) :
+                               call.MethodName == "get_Region" ? GetTransparentProxy() :
+                               type.IsValueType ? Activator.CreateInstance(type) : null;
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void KeepsOtherBlockTypesAsUnknown()
+        {
+            var block = (AbbyyOCRBlock)typeof(AbbyyOCRBlock).GetConstructors().Single().Invoke(new[] { null, new BarcodeBlock().GetTransparentProxy() });
+            Assert.Equal(BlockType.UNKNOWN, block.Type);
+            Assert.Null(block.Text);
         }
 
         private static string Run(string program, string arguments)

@@ -37,7 +37,7 @@ namespace OCR
 
         /// <summary>
         /// Languages missing from these maps fall back to English in ResetFREngine and for the
-        /// dictionary language id.
+        /// dictionary language id and text language name.
         /// </summary>
         private static Dictionary<TextLanguage, string> TextLanguageDict = new Dictionary<TextLanguage, string>()
         {
@@ -215,7 +215,8 @@ namespace OCR
 
             FREngine.TextLanguage textLanguage = _engine.CreateTextLanguage();
             textLanguage.CopyFrom(recognizerParams.TextLanguage);
-            textLanguage.InternalName = TextLanguageDict[this.Settings.TextLanguage];
+            string internalName;
+            textLanguage.InternalName = TextLanguageDict.TryGetValue(this.Settings.TextLanguage, out internalName) ? internalName : "English";
 
             BaseLanguage baseLanguage = _engine.CreateBaseLanguage();
             BaseLanguages baseLanguages = textLanguage.BaseLanguages;
@@ -320,8 +321,8 @@ namespace OCR
         }
 
         /// <summary>
-        /// This also runs from the finalizer. The public Dispose suppresses finalization, so on
-        /// that path the engine is released once per instance.
+        /// This also runs from the finalizer. The engine is released only while this instance holds
+        /// one, so a second Dispose, or a constructor that failed to get the engine, releases nothing.
         /// </summary>
         private void Dispose(bool disposing)
         {
@@ -330,7 +331,11 @@ namespace OCR
                 _document.Dispose();
                 _document = null;
             }
-            _factory.ReleaseEngine();
+            if (_engine != null)
+            {
+                _factory.ReleaseEngine();
+                _engine = null;
+            }
         }
 
         /// <summary>
@@ -340,6 +345,7 @@ namespace OCR
         private void Reset()
         {
             _factory.ReleaseEngine();
+            _engine = null;
             Init();
         }
     }

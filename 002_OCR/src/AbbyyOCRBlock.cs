@@ -28,9 +28,10 @@ namespace OCR
                     Type = BlockType.IMAGE;
                     break;
                 default:
-                    // Any block type other than text, table or picture throws here, and that makes
-                    // the whole page construction fail.
-                    throw new Exception();
+                    // Any block type other than text, table or picture, such as a barcode or a
+                    // checkmark, is kept as an unknown block.
+                    Type = BlockType.UNKNOWN;
+                    break;
 
             }
             Region = new List<Rectangle>();

@@ -101,6 +101,7 @@ namespace OCR
         public void Dispose()
         {
             Dispose(true);
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace OCR
         {
             _blocks = new List<OCRBlock>();
             _engine = IEngine;
+            _page = page;
             var blocks = page.Layout.Blocks;
             for (int i = 0; i < blocks.Count; i++)
             {

@@ -147,9 +147,7 @@ namespace OCR
                     Keywords = config.GetValue("//config/ocr/keywords", "").ToString();
                     Creator = config.GetValue("//config/ocr/creator", Creator).ToString();
 
-                    // A stored value of 100 is also reset to 50, even though the setter accepts
-                    // 100.
-                    if (ImageQuality <= 0 || ImageQuality >= 100)
+                    if (ImageQuality <= 0 || ImageQuality > 100)
                         ImageQuality = 50;
                 }
             }

@@ -745,7 +745,7 @@ namespace FREngine {
         /// <summary>
         /// Yiddish
         /// </summary>
-        LI_Yiddish = 1077,
+        LI_Yiddish = 1085,
         
         /// <summary>
         /// Armenian, Eastern
