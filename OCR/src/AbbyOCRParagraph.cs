@@ -22,10 +22,10 @@ namespace OCR
         private static CharParams _staticCharParams;
         
 
-        public AbbyOCRParagraph(IEngine IEngine, Paragraph p)
+        public AbbyOCRParagraph(IEngine engine, Paragraph p)
         {
             _paragraph = p;
-            _engine = IEngine;
+            _engine = engine;
             Rectangle = new System.Drawing.Rectangle(_paragraph.Left, _paragraph.Top,
                                                     _paragraph.Right - _paragraph.Left,
                                                     _paragraph.Bottom - _paragraph.Top);
@@ -119,11 +119,11 @@ namespace OCR
             public bool IsStrikeout { get; set; }
         }
 
-        private static CharacterParams GetCharParams(Paragraph p, int index, IEngine IEngine)
+        private static CharacterParams GetCharParams(Paragraph p, int index, IEngine engine)
         {
             if (_staticCharParams == null)
             {
-                _staticCharParams = IEngine.CreateCharParams();
+                _staticCharParams = engine.CreateCharParams();
             }
             // Every call overwrites the shared object, so its values are copied into a new
             // CharacterParams at once.

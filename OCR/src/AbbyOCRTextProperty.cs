@@ -14,10 +14,10 @@ namespace OCR
         /// Builds one paragraph wrapper per engine paragraph. Each wrapper then owns and releases
         /// its own paragraph object.
         /// </summary>
-        public AbbyOCRTextProperty(IEngine IEngine, TextBlockProperties textProperties)
+        public AbbyOCRTextProperty(IEngine engine, TextBlockProperties textProperties)
         {
             _properties = textProperties;
-            _engine = IEngine;
+            _engine = engine;
             this.BackgroundColor = Color.FromArgb(_properties.Text.BackgroundColor);
             Paragraphs = new List<TextParagraph>();
             for (int i = 0; i < _properties.Text.Paragraphs.Count; i++)

@@ -120,7 +120,7 @@ namespace OCR
         }
 
         [DllImport("FREngine.dll", CharSet = CharSet.Unicode)]
-        private static extern int GetEngineObject(String devSN, String reserved1, String reserved2, [In, Out, MarshalAs(UnmanagedType.Interface)] ref IEngine IEngine);
+        private static extern int GetEngineObject(String devSN, String reserved1, String reserved2, [In, Out, MarshalAs(UnmanagedType.Interface)] ref IEngine engine);
 
         [DllImport("FREngine.dll", CharSet = CharSet.Unicode)]
         private static extern int DeinitializeEngine();

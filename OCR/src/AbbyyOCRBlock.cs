@@ -10,10 +10,10 @@ namespace OCR
         private block _block;
         private IEngine _engine;
 
-        public AbbyyOCRBlock(IEngine IEngine, block block)
+        public AbbyyOCRBlock(IEngine engine, block block)
         {
             _block = block;
-            _engine = IEngine;
+            _engine = engine;
             Name = _block.Name;
             ID = _block.Id;
             switch (_block.Type)

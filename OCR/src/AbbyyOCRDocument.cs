@@ -29,10 +29,10 @@ namespace OCR
         private List<OCRPage> _pages = new List<OCRPage>();
 
 
-        public AbbyyOCRDocument(OCRSettings settings, IEngine IEngine, FRDocument doc)
+        public AbbyyOCRDocument(OCRSettings settings, IEngine engine, FRDocument doc)
         {
             _settings = settings;
-            _engine = IEngine;
+            _engine = engine;
             _document = doc;
         }
 

@@ -12,10 +12,10 @@ namespace OCR
         /// <summary>
         /// Blocks are wrapped eagerly, so every block is converted while the page is built.
         /// </summary>
-        public AbbyyOCRPage(IEngine IEngine, FRPage page)
+        public AbbyyOCRPage(IEngine engine, FRPage page)
         {
             _blocks = new List<OCRBlock>();
-            _engine = IEngine;
+            _engine = engine;
             _page = page;
             var blocks = page.Layout.Blocks;
             for (int i = 0; i < blocks.Count; i++)
