@@ -543,9 +543,7 @@ namespace PluginOCR
         /// </summary>
         public Bitmap UpdateBitmap(Bitmap bmp, int angle, Rectangle rect, RectangleF relRect, bool vFlip, bool hFlip)
         {
-            Bitmap clonedBitmap = bmp;
-            Bitmap temporaryBitmap = ImageUtil.TransformBitmap(clonedBitmap, angle, vFlip, hFlip);
-            clonedBitmap = temporaryBitmap;
+            Bitmap clonedBitmap = ImageUtil.TransformBitmap(bmp, angle, vFlip, hFlip);
             if (relRect.X > 0 || relRect.Y > 0 || relRect.Width < 1 || relRect.Height < 1)
             {
                 var cropped = ImageUtil.CropImage(clonedBitmap, rect);
