@@ -42,9 +42,7 @@ namespace OCR
 
         private void Dispose(bool disposing)
         {
-            // The explicit cast requires Blocks to hold only AbbyyOCRBlock items. Any other
-            // OCRBlock added to the list makes Dispose throw InvalidCastException.
-            foreach (AbbyyOCRBlock block in _blocks)
+            foreach (var block in _blocks)
             {
                 block.Dispose();
             }

@@ -36,7 +36,7 @@ namespace OCR
         {
             OCRFactory factory;
 
-            factory = _factories.OfType<OCRFactory>().FirstOrDefault(f => f.Name == typeName);
+            factory = _factories.FirstOrDefault(f => f.Name == typeName);
 
             if (factory != null)
                 return factory.CreateInstance();
