@@ -111,7 +111,7 @@ namespace PluginOCR
             performMenu = LocalizationManager.GetString("PluginOCR_performMenu");
             InitOCR();
             UpdateContext(context);
-            InitPorgressTimer();
+            InitProgressTimer();
             InitOcrMenu();
         }
 
@@ -164,7 +164,7 @@ namespace PluginOCR
         /// Drives a synthetic progress value, one step every 500 ms, until the service reports real
         /// progress. For example, 10 seconds of waiting shows 20 percent.
         /// </summary>
-        private void InitPorgressTimer()
+        private void InitProgressTimer()
         {
             _timer = new System.Windows.Forms.Timer();
             _timer.Interval = 500;
@@ -339,8 +339,8 @@ namespace PluginOCR
                 if (_context.ApplicationAPI.SelectedItems.Count == 1)
                 {
                     // Only these extensions are supported; adding a format needs only this list.
-                    List<String> _supportedFormat = new List<string> { ".jpg", ".jpeg", ".png", ".bmp" };//빽에는 이 포멧만 지원함. 추가하려면 이 리스트에만 넣어줘도 됨.
-                    performOCRItem.Enabled = _supportedFormat.FindIndex(item2 => item2 == _context.ApplicationAPI.SelectedItems[0].Extension.ToLower()) >= 0;
+                    List<String> supportedFormats = new List<string> { ".jpg", ".jpeg", ".png", ".bmp" };//빽에는 이 포멧만 지원함. 추가하려면 이 리스트에만 넣어줘도 됨.
+                    performOCRItem.Enabled = supportedFormats.FindIndex(format => format == _context.ApplicationAPI.SelectedItems[0].Extension.ToLower()) >= 0;
                 }
                 else
                 {
